@@ -335,6 +335,7 @@ namespace UILogin
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.Name = "UserSettings";
+            this.Click += new System.EventHandler(this.UserSettings_Click);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.UserSettings_FormClosed);
             this.Load += new System.EventHandler(this.UserSettings_Load);
             this.PanelEdit.ResumeLayout(false);
