@@ -164,7 +164,8 @@ namespace UILogin
                 //删除数据库所选行数据
                 SqLiteHelper dborcl = new SqLiteHelper("data source = ZALVEVO.db;");
                 dborcl.DeleteValuesAND("User", new string[] { "AddDate" }, new string[] { addDate }, new string[] { "=" });
-                DataViewUser.Rows.RemoveAt(rowIndex);
+                //Mono的绑定表格移除行时不删除数据源中的行，故从数据库重新读取列表
+                SetDataView();
                 //提示删除成功
                 UIMessageTip.ShowOk(Language.Chinese() ? "删除成功" : "Deleted successfully");
             }
