@@ -152,6 +152,8 @@ namespace UILogin.Tests
             Assert.Equal(new[] { "tech" }, Listed(settings));
             DataTable stored = new User().LowLevelUser(0);
             Assert.Equal(new[] { "tech" }, stored.Rows.Cast<DataRow>().Select(r => r["Name"]));
+            NewUser(settings, "op2", "o2", "o2", "Operator");
+            Assert.Equal("New user succeeded", Tip());
         }
     }
 }
