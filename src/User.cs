@@ -114,7 +114,7 @@ namespace UILogin
             {
                 CloseDb();
                 OpenDB();
-                string time = null;         
+                string id = null;         
                 SQLiteDataReader reader = sql.ReadTable("User",
                                        new string[] { "*" },
                                        new string[] { "Name", "Password" },
@@ -122,14 +122,14 @@ namespace UILogin
                                        new string[] { name, password });
                 while (reader.Read())
                 {
-                    time = reader["AddDate"].ToString();
+                    id = reader["id"].ToString();
                 }
-                if (time == null) return false;
+                if (id == null) return false;
 
                 SQLiteDataReader reader3 = sql.UpdateValues("User",
                                    new string[] { "Password" },
                                    new string[] { newpassword },
-                                   "AddDate", time,
+                                   "id", id,
                                    "=");       
                 if (reader3 != null)
                 {

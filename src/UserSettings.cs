@@ -160,10 +160,10 @@ namespace UILogin
             if (rowIndex < 0) return;
             if (!DataViewUser.Rows[rowIndex].IsNewRow)
             {
-                string addDate = DataViewUser.Rows[rowIndex].Cells[4].Value.ToString();
+                string id = DataViewUser.Rows[rowIndex].Cells[0].Value.ToString();
                 //删除数据库所选行数据
                 SqLiteHelper dborcl = new SqLiteHelper("data source = ZALVEVO.db;");
-                dborcl.DeleteValuesAND("User", new string[] { "AddDate" }, new string[] { addDate }, new string[] { "=" });
+                dborcl.DeleteValuesAND("User", new string[] { "id" }, new string[] { id }, new string[] { "=" });
                 //Mono的绑定表格移除行时不删除数据源中的行，故从数据库重新读取列表
                 SetDataView();
                 //提示删除成功

@@ -59,16 +59,6 @@ namespace UILogin.Tests
             control.PerformClick();
         }
 
-        /// <summary>
-        /// User keys rows by their creation time, to the second
-        /// </summary>
-        protected static void NextSecond()
-        {
-            int second = DateTime.Now.Second;
-            while (DateTime.Now.Second == second)
-                Thread.Sleep(50);
-        }
-
         protected static void Login(LoginUI login, string name, string password)
         {
             Find<TextBox>(login, "TbUserName").Text = name;

@@ -106,7 +106,6 @@ namespace UILogin.Tests
             Login(Start(), "xk", "quavetix");
             User user = new User();
             Assert.True(user.NewUser("tech", "t1", 2));
-            NextSecond();
             Assert.True(user.NewUser("op", "o1", 3));
             Assert.Equal(2, user.SelectUser("tech", "t1"));
             Assert.True(user.UpdateUser("tech", "t1", "t2"));

@@ -134,7 +134,6 @@ namespace UILogin.Tests
             UserSettings settings = LoginAs("xk", "quavetix");
             NewUser(settings, "tech", "t1", "t1", "Technician");
             Tip();
-            NextSecond();
             NewUser(settings, "op", "o1", "o1", "Operator");
             Tip();
 
