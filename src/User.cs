@@ -20,9 +20,9 @@ namespace UILogin
          
             SQLiteDataReader user1 = sql.ReadTable("User",
                 new string[] { "*" },
-                new string[] { "Name", "Password" },
-                new string[] { "=", "=" },
-                new string[] { "xk", "quavetix" });
+                new string[] { "Name" },
+                new string[] { "=" },
+                new string[] { "xk" });
             if(!user1.Read())
             {
                 DateTime dt = DateTime.Now;

@@ -126,6 +126,10 @@ namespace UILogin.Tests
             Assert.Equal("Login failed", Tip());
             Login(login, "xk", "n1");
             Assert.Equal("Login successful", Tip());
+            Click(login, "BtLogin");
+            login.Dispose();
+            Login(Start(), "xk", "quavetix");
+            Assert.Equal("Login failed", Tip());
         }
 
         [Fact]
