@@ -2,6 +2,8 @@ using SQLiteOperation;
 using System;
 using System.Data;
 using System.Data.SQLite;
+using System.Linq;
+using System.Security.Cryptography;
 
 namespace UILogin
 {
@@ -26,7 +28,7 @@ namespace UILogin
             if(!user1.Read())
             {
                 DateTime dt = DateTime.Now;
-                sql.InsertValues("User", new string[] { "xk", "0", "quavetix", dt.ToString() });
+                sql.InsertValues("User", new string[] { "xk", "0", HashPassword("quavetix"), dt.ToString() });
 
             }
             CloseDb();
@@ -62,7 +64,7 @@ namespace UILogin
                 CloseDb();
                 OpenDB();               
                 DateTime dt = DateTime.Now;
-                int i = sql.newInsert("User", new string[] { name, level.ToString(), password, dt.ToString() });
+                int i = sql.newInsert("User", new string[] { name, level.ToString(), HashPassword(password), dt.ToString() });
                 if (i != -1) return true;
                 return false;
             }
@@ -117,18 +119,19 @@ namespace UILogin
                 string id = null;         
                 SQLiteDataReader reader = sql.ReadTable("User",
                                        new string[] { "*" },
-                                       new string[] { "Name", "Password" },
-                                       new string[] { "=", "=" },
-                                       new string[] { name, password });
+                                       new string[] { "Name" },
+                                       new string[] { "=" },
+                                       new string[] { name });
                 while (reader.Read())
                 {
-                    id = reader["id"].ToString();
+                    if (CheckPassword(password, reader["Password"].ToString()))
+                        id = reader["id"].ToString();
                 }
                 if (id == null) return false;
 
                 SQLiteDataReader reader3 = sql.UpdateValues("User",
                                    new string[] { "Password" },
-                                   new string[] { newpassword },
+                                   new string[] { HashPassword(newpassword) },
                                    "id", id,
                                    "=");       
                 if (reader3 != null)
@@ -158,11 +161,12 @@ namespace UILogin
                 int level = -1;               
                 SQLiteDataReader reader = sql.ReadTable("User",
                                        new string[] { "*" },
-                                       new string[] { "Name", "Password" },
-                                       new string[] { "=", "=" },
-                                       new string[] { name, password });
+                                       new string[] { "Name" },
+                                       new string[] { "=" },
+                                       new string[] { name });
                 while (reader.Read())
                 {
+                    if (!CheckPassword(password, reader["Password"].ToString())) continue;
                     level = int.Parse(reader["Level"].ToString());
                     return level;
                 }
@@ -192,6 +196,35 @@ namespace UILogin
             {
                 return null;
             }
+        }
+
+        /// <summary>
+        /// 密码加盐哈希(PBKDF2-SHA256)，存为Base64(16字节盐+32字节哈希)
+        /// </summary>
+        private static string HashPassword(string password)
+        {
+            byte[] salt = new byte[16];
+            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+                rng.GetBytes(salt);
+            return Convert.ToBase64String(salt.Concat(Derive(password, salt)).ToArray());
+        }
+
+        /// <summary>
+        /// 校验密码，旧数据库中未哈希的密码按原文比较
+        /// </summary>
+        private static bool CheckPassword(string password, string stored)
+        {
+            byte[] data;
+            try { data = Convert.FromBase64String(stored); }
+            catch (FormatException) { return password == stored; }
+            if (data.Length != 48) return password == stored;
+            return Derive(password, data.Take(16).ToArray()).SequenceEqual(data.Skip(16));
+        }
+
+        private static byte[] Derive(string password, byte[] salt)
+        {
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, salt, 100000, HashAlgorithmName.SHA256))
+                return pbkdf2.GetBytes(32);
         }
     }
 }

@@ -1,3 +1,4 @@
+using SQLiteOperation;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -41,6 +42,13 @@ namespace UILogin.Tests
             DataTable users = new User().LowLevelUser(-1);
             Assert.Equal(new[] { "xk", "tech" }, users.Rows.Cast<DataRow>().Select(r => r["Name"]));
             Assert.Equal("0", users.Rows[0]["Level"]);
+            Assert.NotEqual("quavetix", users.Rows[0]["Password"]);
+            Assert.NotEqual("t1", users.Rows[1]["Password"]);
+
+            SqLiteHelper older = new SqLiteHelper("data source = " + User.DB_FILE + ";");
+            older.newInsert("User", new[] { "old", "3", "o1", "1/1/2020 8:00:00 AM" });
+            older.CloseConnection();
+            Assert.Equal(3, new User().SelectUser("old", "o1"));
         }
 
         [Fact]
@@ -112,6 +120,7 @@ namespace UILogin.Tests
             Assert.False(user.UpdateUser("tech", "t1", "t3"));
             Assert.Equal(-1, user.SelectUser("tech", "t1"));
             Assert.Equal(2, user.SelectUser("tech", "t2"));
+            Assert.DoesNotContain("t2", user.LowLevelUser(-1).Rows.Cast<DataRow>().Select(r => (string)r["Password"]));
             Assert.Equal(new[] { "op" }, user.LowLevelUser(2).Rows.Cast<DataRow>().Select(r => r["Name"]));
             Assert.True(user.DelUser("tech", 2));
             Assert.Equal(-1, user.SelectUser("tech", "t2"));
