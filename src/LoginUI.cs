@@ -105,8 +105,8 @@ namespace UILogin
             {
                 userName = null;
                 userPassword = null;
-                string name = TbUserName.Text.ToString();
-                string password = TbPassword.Text.ToString();
+                string name = TbUserName.Text;
+                string password = TbPassword.Text;
                 if (name == ( Language.Chinese() ? "  请输入用户名" : "  Enter user name"))
                 {
                     UIMessageTip.ShowWarning(Language.Chinese() ? "用户名不能为空" : "User name cannot be empty");

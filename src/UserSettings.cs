@@ -172,9 +172,9 @@ namespace UILogin
         }
         private void BtChangePasswordOk_Click(object sender, EventArgs e)
         {
-            string Old = TbOldPassword.Text.ToString();
-            string password = TbChangePassword.Text.ToString();
-            string confirm = TbConfirmPassword.Text.ToString();
+            string Old = TbOldPassword.Text;
+            string password = TbChangePassword.Text;
+            string confirm = TbConfirmPassword.Text;
             if (LoginUI.userPassword != Old)
             {
                 UIMessageTip.ShowWarning(Language.Chinese() ? "原密码错误" : "Old password error", 1000);
@@ -211,11 +211,11 @@ namespace UILogin
 
         private void BtNewOk_Click(object sender, EventArgs e)
         {
-            string UserName = TbNewName.Text.ToString();
-            string Password = TbNewNamePassword.Text.ToString();
-            string confirm = TbNewNameConfirmPassword.Text.ToString();
+            string UserName = TbNewName.Text;
+            string Password = TbNewNamePassword.Text;
+            string confirm = TbNewNameConfirmPassword.Text;
 
-            int level = SetLevel(CbNewUserNameLevel.Text.ToString());
+            int level = SetLevel(CbNewUserNameLevel.Text);
             if (string.IsNullOrEmpty(UserName) || UserName == (Language.Chinese() ? "新用户名" : "New user"))
             {
                 UIMessageTip.ShowWarning(Language.Chinese() ? "用户名不能为空" : "User name cannot be empty", 1000);
