@@ -142,7 +142,7 @@ namespace UILogin
                                 levelname = Language.Chinese() ? "操作员" : "Operator";
                                 break;
                             case -1:
-                                levelname = Language.Chinese() ? "XXX" : "XXX";
+                                levelname = "XXX";
                                 break;
                         }
 
