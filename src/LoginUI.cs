@@ -87,7 +87,7 @@ namespace UILogin
             }
         }
 
-        private void BtCancel_Click_1(object sender, EventArgs e)
+        private void BtCancel_Click(object sender, EventArgs e)
         {
             if (level == -1)//如果是未登录，点击退出窗口
             {
@@ -265,7 +265,7 @@ namespace UILogin
             this.BtCancel.RectSelectedColor =System.Drawing.Color.FromArgb(202,87,89);
             this.BtCancel.Style = UIStyle.Red;
             this.BtCancel.Symbol = 61453;
-            this.BtCancel.Click += new System.EventHandler(this.BtCancel_Click_1);
+            this.BtCancel.Click += new System.EventHandler(this.BtCancel_Click);
             // 
             // LoginUI
             // 
