@@ -20,12 +20,12 @@ namespace UILogin
                 new string[] { "id", "Name", "Level", "Password", "AddDate" },
                 new string[] { "INTEGER primary key AUTOINCREMENT", "varchar(64)", "varchar(4)", "varchar(64)", "varchar(64)" });
          
-            SQLiteDataReader user1 = sql.ReadTable("User",
+            SQLiteDataReader reader = sql.ReadTable("User",
                 new string[] { "*" },
                 new string[] { "Name" },
                 new string[] { "=" },
                 new string[] { "xk" });
-            if(!user1.Read())
+            if(!reader.Read())
             {
                 DateTime dt = DateTime.Now;
                 sql.InsertValues("User", new string[] { "xk", "0", HashPassword("quavetix"), dt.ToString() });
@@ -87,11 +87,11 @@ namespace UILogin
                 CloseDb();
                 OpenDB();
                 
-                SQLiteDataReader reader3 = sql.DeleteValuesAND("User",
+                SQLiteDataReader reader = sql.DeleteValuesAND("User",
                                     new string[] { "Name", "Level" },
                                     new string[] { name, level.ToString() },
                                     new string[] { "=", "=" });
-                if (reader3 != null)
+                if (reader != null)
                 {
                     return true;
                 }
@@ -129,12 +129,12 @@ namespace UILogin
                 }
                 if (id == null) return false;
 
-                SQLiteDataReader reader3 = sql.UpdateValues("User",
+                SQLiteDataReader result = sql.UpdateValues("User",
                                    new string[] { "Password" },
                                    new string[] { HashPassword(newpassword) },
                                    "id", id,
                                    "=");       
-                if (reader3 != null)
+                if (result != null)
                 {
                     return true;
                 }
