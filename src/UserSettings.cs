@@ -162,7 +162,7 @@ namespace UILogin
             {
                 string id = DataViewUser.Rows[rowIndex].Cells[0].Value.ToString();
                 //删除数据库所选行数据
-                SqLiteHelper sql = new SqLiteHelper("data source = ZALVEVO.db;");
+                SqLiteHelper sql = new SqLiteHelper("data source = " + User.DB_FILE + ';');
                 sql.DeleteValuesAND("User", new string[] { "id" }, new string[] { id }, new string[] { "=" });
                 //Mono的绑定表格移除行时不删除数据源中的行，故从数据库重新读取列表
                 SetDataView();
