@@ -215,7 +215,7 @@ namespace UILogin
             string Password = TbNewNamePassword.Text;
             string confirm = TbNewNameConfirmPassword.Text;
 
-            int level = SetLevel(CbNewUserNameLevel.Text);
+            int level = GetLevel(CbNewUserNameLevel.Text);
             if (string.IsNullOrEmpty(UserName) || UserName == (Language.Chinese() ? "新用户名" : "New user"))
             {
                 UIMessageTip.ShowWarning(Language.Chinese() ? "用户名不能为空" : "User name cannot be empty", 1000);
@@ -247,7 +247,7 @@ namespace UILogin
                 UIMessageTip.ShowWarning(Language.Chinese() ? "新建用户失败" : "Failed new user", 1000);
             }
         }
-        private int SetLevel(string lv)
+        private int GetLevel(string lv)
         {
             int level = -1;
             if (Language.Chinese())
