@@ -1,5 +1,6 @@
 // Stand-in for the SunnyUI controls that UILogin uses: plain Windows Forms controls underneath,
-// holding what the forms set on them. UIMessageTip shows its text in a small window that closes itself.
+// holding what the forms set on them. UITextBox shows its Watermark in grey while it is empty.
+// UIMessageTip shows its text in a small window that closes itself.
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -27,7 +28,22 @@ namespace Sunny.UI
 
     public class UITextBox : TextBox
     {
-        public string Watermark { get; set; }
+        //文本为空时显示的灰色提示，点击提示时焦点仍到文本框
+        private readonly Label watermark = new Label { AutoSize = true, ForeColor = Color.Gray, Cursor = Cursors.IBeam };
+
+        public UITextBox()
+        {
+            watermark.Click += (s, e) => Focus();
+            Controls.Add(watermark);
+            TextChanged += (s, e) => watermark.Visible = TextLength == 0;
+        }
+
+        public string Watermark
+        {
+            get { return watermark.Text; }
+            set { watermark.Text = value; watermark.Visible = TextLength == 0; }
+        }
+
         public Color FillColor { get; set; }
         public double Maximum { get; set; }
         public double Minimum { get; set; }
