@@ -41,7 +41,7 @@ namespace Sunny.UI
         public string Watermark
         {
             get { return watermark.Text; }
-            set { watermark.Text = value; watermark.Visible = TextLength == 0; }
+            set { watermark.Text = value; }
         }
 
         public Color FillColor { get; set; }
